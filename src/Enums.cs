@@ -146,7 +146,8 @@ public enum WorkerMessages{
 public enum UICharactersPosition{
 	None = 0,
 	Right = 1,
-	Left = 2
+	Left = 2,
+	Off = 3
 }
 /// <summary>
 /// Shared delegate types for the game's events and button handlers.

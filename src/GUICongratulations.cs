@@ -216,8 +216,7 @@ public class GUICongratulations : MonoBehaviour {
 
     public static void Activate() {
         // создать событие завершение уровня.
-        GameObject go = new GameObject();
-        GUICongratulations c = go.GetComponent<GUICongratulations>();
+        GUICongratulations c = UIPanelLoader.LoadPanel( UIPanels.Congratulations ).GetComponent<GUICongratulations>();
         c.easyMode = Profile.GetBool( Profile.Keys.GameModeNoTime, true );
 
         // The screen appears after TIMER_TO_SHOW seconds, counted down in Update.

@@ -1,0 +1,5 @@
+/// <summary>
+/// A mail job.
+/// </summary>
+public class JobMail : Job {
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// A worker of the level.
+/// </summary>
+public class Worker : MonoBehaviour {
+}

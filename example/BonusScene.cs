@@ -116,9 +116,9 @@ namespace Example
             HelpController controller = Obj("HelpController").AddComponent<HelpController>();
             controller.arrow = new HelpArrow[0];
             GameObject steps = Obj("HelpElements");
-            HelpElement waiting = Step(steps, "StepWaiting", Faces.None, UICharactersPosition.Off, "");
+            HelpElement waiting = Step(steps, "StepWaiting", Faces.None, UICharactersPosition.Left, "");
             waiting.waitingEventBonus = true;
-            HelpElement back = Step(steps, "StepBack", Faces.None, UICharactersPosition.Off, "");
+            HelpElement back = Step(steps, "StepBack", Faces.None, UICharactersPosition.Left, "");
             back.gotoElementId = 1;
             var elements = new HelpElement[28];
             for (int i = 0; i < elements.Length; i++) elements[i] = back;

@@ -18,6 +18,7 @@ namespace Tests
         {
             if (!keepProfile) PlayerPrefs.DeleteAll();
             global::Scenes.bonusNextLevel = 0;
+            Random.InitState(1);
             game = new Game(flat);
             Screen = game.Start(scene);
         }

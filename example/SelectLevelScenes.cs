@@ -31,17 +31,11 @@ namespace Example
                 scene.buttonsBooks[i] = book;
             }
             scene.trLevelMetka = Obj("Marker", shelf).transform;
-            scene.selectLevel = Label("Title", null);
-            Button back = UIButton("Back", null, scene.ClickBack);
-            Button play = UIButton("Play", null, scene.ClickPlay);
+            Button back, play;
+            (scene.selectLevel, back, play, scene.txtButBack, scene.txtButPlay, scene.trLevelInfo, scene.levelScreen, scene.levelStar,
+                scene.levelTextExpert, scene.levelTextEnd, scene.levelNomber, scene.levelScoreTitle, scene.levelScores, scene.levelScoresAll) = Panel(scene.ClickBack, scene.ClickPlay);
             scene.buttons = new[] { back, play };
-            scene.txtButBack = back.gameObject.AddComponent<Text>();
-            scene.txtButPlay = play.gameObject.AddComponent<Text>();
-
-            GameObject info = Obj("LevelInfo");
-            scene.trLevelInfo = info;
             scene.levelTextures = LevelPictures();
-            (scene.levelScreen, scene.levelStar, scene.levelTextExpert, scene.levelTextEnd, scene.levelNomber, scene.levelScoreTitle, scene.levelScores, scene.levelScoresAll) = LevelInfo(info);
         }
 
         void BuildSelectLevelFlat()
@@ -76,23 +70,22 @@ namespace Example
             Hover(scene.butMoveL, () => scene.MoveCameraCursorOnButton(false), () => scene.MoveCameraCursorOutButton(false));
             Hover(scene.butMoveR, () => scene.MoveCameraCursorOnButton(true), () => scene.MoveCameraCursorOutButton(true));
 
-            scene.selectLevel = Label("Title", null);
-            Button back = UIButton("Back", null, scene.ClickBack);
-            Button play = UIButton("Play", null, scene.ClickPlay);
+            Button back, play;
+            (scene.selectLevel, back, play, scene.txtButBack, scene.txtButPlay, scene.trLevelInfo, scene.levelScreen, scene.levelStar,
+                scene.levelTextExpert, scene.levelTextEnd, scene.levelNomber, scene.levelScoreTitle, scene.levelScores, scene.levelScoresAll) = Panel(scene.ClickBack, scene.ClickPlay);
             scene.buttonsMenu = new[] { back, play };
-            scene.txtButBack = back.gameObject.AddComponent<Text>();
-            scene.txtButPlay = play.gameObject.AddComponent<Text>();
-
-            GameObject info = Obj("LevelInfo");
-            scene.trLevelInfo = info;
             scene.levelTextures = LevelPictures();
-            (scene.levelScreen, scene.levelStar, scene.levelTextExpert, scene.levelTextEnd, scene.levelNomber, scene.levelScoreTitle, scene.levelScores, scene.levelScoresAll) = LevelInfo(info);
-            UIButton("Close", info, scene.ClickClose);
+            UIButton("Close", scene.trLevelInfo, scene.ClickClose);
         }
 
-        static (Image, Image, Text, Text, Text, Text, Text, Text) LevelInfo(GameObject info)
+        /// <summary>The title, Back and Play with their texts, and the level's info panel with its parts.</summary>
+        static (Text, Button, Button, Text, Text, GameObject, Image, Image, Text, Text, Text, Text, Text, Text) Panel(System.Action back, System.Action play)
         {
-            return (Picture("LevelPicture", info, null), Picture("LevelStar", info, "star"), Label("Expert", info), Label("LevelState", info),
+            Button backButton = UIButton("Back", null, back);
+            Button playButton = UIButton("Play", null, play);
+            GameObject info = Obj("LevelInfo");
+            return (Label("Title", null), backButton, playButton, backButton.gameObject.AddComponent<Text>(), playButton.gameObject.AddComponent<Text>(), info,
+                Picture("LevelPicture", info, null), Picture("LevelStar", info, "star"), Label("Expert", info), Label("LevelState", info),
                 Label("LevelName", info), Label("ScoreTitle", info), Label("LevelScores", info), Label("GameScores", info));
         }
 

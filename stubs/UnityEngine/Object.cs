@@ -105,7 +105,7 @@ namespace UnityEngine
                 bool engine = t.Assembly == typeof(Object).Assembly;
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (!engine && !IsSerialized(f)) continue;
+                    if (f.IsInitOnly || (!engine && !IsSerialized(f))) continue;
                     if (typeof(Delegate).IsAssignableFrom(f.FieldType)) continue;
                     f.SetValue(to, Remap(f.GetValue(from), map));
                 }

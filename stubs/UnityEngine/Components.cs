@@ -74,17 +74,13 @@ namespace UnityEngine
     {
         public AudioClip clip;
         public float volume = 1f;
-        bool playing;
-
-        public bool isPlaying { get { return playing; } }
 
         public void Play()
         {
-            playing = true;
             Engine.Log.Add(name + " plays " + (clip == null ? "nothing" : clip.name));
         }
 
-        public void Stop() { playing = false; }
+        public void Stop() { }
 
         public void PlayOneShot(AudioClip oneShot)
         {

@@ -170,7 +170,6 @@ namespace UnityEngine
         public static void SetInt(string key, int value) { Values[key] = value.ToString(); }
         public static string GetString(string key, string defaultValue = "") { return Values.TryGetValue(key, out string v) ? v : defaultValue; }
         public static void SetString(string key, string value) { Values[key] = value; }
-        public static bool HasKey(string key) { return Values.ContainsKey(key); }
         public static void DeleteAll() { Values.Clear(); }
 
         public static void Save()

@@ -14,8 +14,6 @@ namespace UnityEngine
         public bool activeSelf { get; internal set; } = true;
         public Transform transform { get; }
 
-        public GameObject() : this("New Game Object") { }
-
         public GameObject(string name)
         {
             this.name = name;
@@ -139,11 +137,7 @@ namespace UnityEngine
         public Vector3 localScale = new Vector3(1f, 1f, 1f);
         public Vector3 localEulerAngles;
 
-        public Transform parent
-        {
-            get { return parentTransform; }
-            set { SetParent(value, true); }
-        }
+        public Transform parent { get { return parentTransform; } }
 
         internal Transform Root { get { return parentTransform == null ? this : parentTransform.Root; } }
 

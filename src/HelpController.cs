@@ -139,8 +139,9 @@ public class HelpController : MonoBehaviour {
 
     public HelpElement GetElement {
         get {
-            if ( activate ) {
-                // Returns the step after the current one, since idElement was already advanced.
+            if ( activate && idElement < elements.Length ) {
+                // Returns the step after the current one, since idElement was already advanced;
+                // null while the last step is active.
                 return elements[ idElement ];
             }
             return null;

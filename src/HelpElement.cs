@@ -108,8 +108,8 @@ public class HelpElement : MonoBehaviour {
                 if ( endOnSimaphoreStopTrain && JobSimaphore.IsTrain ) {
                     EndHelpElement();
                 }
-                if ( waitingEventBonus ) CiklWaitingEventBonus();
-                if ( gotoElementId != 0 ) {
+                if ( activate && waitingEventBonus ) CiklWaitingEventBonus();
+                if ( activate && gotoElementId != 0 ) {
                     // gotoElementId is one-based, 0 meaning no jump; e.g. a value of 5 continues
                     // at element index 4.
                     helpController.SetIdElement = gotoElementId - 1;
@@ -129,6 +129,7 @@ public class HelpElement : MonoBehaviour {
             // These element indices must match the order of the elements list in the scene.
             helpController.SetIdElement = 1;
             EndHelpElement();
+            return;
         }
         // второе событие.
         if ( !bonusShowingHelp[1] && BonusPanels.GetCoutComplitet() == 25 ) {
@@ -136,6 +137,7 @@ public class HelpElement : MonoBehaviour {
             Profile.SetBool( Profile.Keys.HelpBonusFirstShow2, true, true );
             helpController.SetIdElement = 12;
             EndHelpElement();
+            return;
         }
         // третий бонус.
         if ( !bonusShowingHelp[2] ) {
@@ -149,6 +151,7 @@ public class HelpElement : MonoBehaviour {
                             Profile.SetBool( Profile.Keys.HelpBonusFirstShow3, true, true );
                             helpController.SetIdElement = 17;
                             EndHelpElement();
+                            return;
                         }
                     }
                 }
@@ -160,12 +163,14 @@ public class HelpElement : MonoBehaviour {
             Profile.SetBool( Profile.Keys.HelpBonusFirstShow4, true, true );
             helpController.SetIdElement = 21;
             EndHelpElement();
+            return;
         }
         if ( !bonusShowingHelp[4] && BonusPanels.GetCoutComplitet() == 50 ) {
             bonusShowingHelp[4] = true;
             Profile.SetBool( Profile.Keys.HelpBonusFirstShow5, true, true );
             helpController.SetIdElement = 26;
             EndHelpElement();
+            return;
         }
     }
 
@@ -184,6 +189,8 @@ public class HelpElement : MonoBehaviour {
     }
 
     public void EndHelpElement() {
+        // A step ends once, even when two of its end conditions hold in the same frame.
+        if ( !activate ) return;
         if ( hideDialogOnEnd )
             UICharactersGame._this.HideDialog( facePos );
         if ( hideFaceOnEnd )
@@ -233,11 +240,12 @@ public class HelpElement : MonoBehaviour {
             helpController.arrow[ c ].SetArrowIn( arrowIn[ c ], arrowAngle[ c ], arrowMoveCeter, arrowOnGUI );
         }
         if ( skipIsNoTimer ) {
-            // In the no-time mode, or on a level without a timer, the step ends at once and its
-            // sound effect is not played.
+            // In the no-time mode, or on a level without a timer, the step ends at once, without
+            // its sound effect, mail or end in activate.
             if ( GUILevelTimer.IsGameModeNoTime || !BalanceLevel._this.isTimer ) {
                 EndHelpElement();
                 playFx = false;
+                return;
             }
         }
 

@@ -343,7 +343,7 @@ public class SLScene : MonoBehaviour
         if (!HistoryDialogController._this.isPlaying)
         {
             // Repeat clicks on the same level while its panel is shown or pending are ignored.
-            if (showBookId != id || !showingBook || !showBook)
+            if (showBookId != id || (!showingBook && !showBook))
             {
                 trLevelMetka.position = buttons[id].transform.position;
                 showBook = true;

@@ -99,6 +99,31 @@ namespace Tests
         }
 
         [Fact]
+        public void ATutorialStepEndsOnceAndTheLastHasNoNext()
+        {
+            var play = new Play();
+            play.Do("scene Level1");
+            HelpElement first = Play.Get<HelpElement>("Step1");
+            first.goodsWaiting = Goods.Cash;
+            first.goodsCount = 1;
+            first.goodsIs = true;
+            play.Do("key A");
+            Assert.True(play.Shows("DialogLeftText: \"Every job costs money."), "a key that also brings the cash ends the step once");
+
+            Profile.SetBool(Profile.Keys.GameModeNoTime, true, true);
+            play.Do("scene Level1");
+            HelpElement cash = Play.Get<HelpElement>("Step2");
+            cash.skipIsNoTimer = cash.endInActivate = true;
+            cash.showMail = new GameObject("Mail").AddComponent<JobMail>();
+            cash.showMail.gameObject.SetActive(false);
+            Play.Get<HelpElement>("Step3").endInActivate = false;
+            play.Do("click");
+            Assert.True(HelpController.Activate(), "the skipped step does not end the next one too");
+            Assert.False(cash.showMail.gameObject.activeSelf, "nor shows its mail");
+            Assert.Null(HelpController._this.GetElement);
+        }
+
+        [Fact]
         public void SkipEndsTheTutorialAndOpensClickToStart()
         {
             var play = new Play();

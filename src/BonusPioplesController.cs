@@ -37,7 +37,7 @@ public class BonusPioplesController : MonoBehaviour
 		countPioples++;
 		Vector3 pfrom = GetRndPoint(Vector3.zero);
 		Vector3 pTo = GetRndPoint(pfrom);
-		Transform p = ((GameObject)Instantiate(prefPiopels[Random.Range(0, prefPiopels.Length)], pfrom, Quaternion.identity)).transform;
+		Transform p = Instantiate(prefPiopels[Random.Range(0, prefPiopels.Length)], pfrom, Quaternion.identity).transform;
 		BonusPiople bp = p.gameObject.GetComponent<BonusPiople>();
 		bp.Go(pTo);
 	}

@@ -169,7 +169,7 @@ public class GUICongratulations : MonoBehaviour {
             }
 
             if ( value ) {
-                confit = Instantiate( fxConfit ) as GameObject;
+                confit = Instantiate( fxConfit );
             } else if ( confit != null ) {
                 Destroy( confit );
             }

@@ -14,7 +14,7 @@ public class SLCloudsGenerator : MonoBehaviour
         // destroys them.
         for (float i = -4.5f; i < 7; i += Random.Range(0.3f, 0.5f))
         {
-            Transform cl = ((GameObject)Instantiate(listClouds[Random.Range(0, listClouds.Length)])).transform;
+            Transform cl = Instantiate(listClouds[Random.Range(0, listClouds.Length)]).transform;
             cl.SetParent(transform, false);
             cl.localPosition = new Vector3(i, cl.localPosition.y, cl.localPosition.z);
 
@@ -34,7 +34,7 @@ public class SLCloudsGenerator : MonoBehaviour
         // The timer starts at zero, so the first spawned cloud appears on the very first frame.
         if (timerPauseToGen <= 0)
         {
-            Transform cl = ((GameObject)Instantiate(listClouds[Random.Range(0, listClouds.Length)])).transform;
+            Transform cl = Instantiate(listClouds[Random.Range(0, listClouds.Length)]).transform;
             cl.SetParent(transform, false);
             timerPauseToGen = Random.Range(18f, 20f);
 

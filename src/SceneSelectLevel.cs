@@ -68,7 +68,7 @@ public class SceneSelectLevel : MonoBehaviour
         // entries must be that type.
         foreach (MGUIButton item in buttonsBooks)
         {
-            item.eventPushOnButton += new EventHandlerMGUIButton(ClickBook);                      
+            item.eventPushOnButton += ClickBook;                      
         }
 
         if (Profile.GetBool(Profile.Keys.FirstShowHistorySelectLevel, true))

@@ -55,7 +55,7 @@ public class HelpElement : MonoBehaviour {
         bool[] levelsComplited = Profile.GetLineBool( Profile.Keys.LevelEnd, true );
         int count = 0;
         for ( int c = 0; c < levelsComplited.Length; c++ ) {
-            if ( levelsComplited[ c ] == true )
+            if ( levelsComplited[ c ] )
                 count++;
         }
         if ( count == 40 ) {

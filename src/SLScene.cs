@@ -294,9 +294,7 @@ public class SLScene : MonoBehaviour
         levelScoresAll.text = texts[6] + " " + Profile.GetInt(Profile.Keys.PlayerScores, true);
 
         levelScreen.sprite = levelTextures[id];
-        bool show;
-
-        show = Profile.GetLineBool(Profile.Keys.LevelFastEnd, true)[id];
+        bool show = Profile.GetLineBool(Profile.Keys.LevelFastEnd, true)[id];
         levelTextExpert.enabled = show;
         levelStar.enabled = show;
 

@@ -228,7 +228,6 @@ public class SceneSelectLevel : MonoBehaviour
                 oldBook = bb;
 
                 bb.ShowMetka = true;
-                bb.ShowMetka = true;
                 // Places the marker at the book's world position but assigns it as local, offset
                 // 0.1 in z.
                 trLevelMetka.localPosition = new Vector3(bb.bookTransform.position.x, bb.bookTransform.position.y, bb.bookTransform.position.z + 0.1f);

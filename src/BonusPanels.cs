@@ -31,17 +31,17 @@ public class BonusPanels : MonoBehaviour
 	}
 	void Start ()
 	{
-		bool[] sumEnzy = Profile.GetLineBool(Profile.Keys.LevelEnd, true);
-		bool[] sumEnzyFast = Profile.GetLineBool(Profile.Keys.LevelFastEnd, true);
+		bool[] levelEnd = Profile.GetLineBool(Profile.Keys.LevelEnd, true);
+		bool[] levelFastEnd = Profile.GetLineBool(Profile.Keys.LevelFastEnd, true);
 		// Only the first ten normal finishes count, and this needs at least ten entries; every
 		// fast finish counts.
 		for(int i = 0; i <= 9; i++){
-			if(sumEnzy[i]){
+			if(levelEnd[i]){
 				countUp++;
 			}
 		}
-		for(int i = 0; i < sumEnzyFast.Length; i++){
-			if(sumEnzyFast[i]){
+		for(int i = 0; i < levelFastEnd.Length; i++){
+			if(levelFastEnd[i]){
 				countUp++;
 			}
 		}

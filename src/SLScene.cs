@@ -233,23 +233,23 @@ public class SLScene : MonoBehaviour
         }
     }
 
-    public void MoveCameraCursorOnButton(bool left)
+    public void MoveCameraCursorOnButton(bool right)
     {
-        moveCamTo = left;
+        moveCamTo = right;
         moveCam = true;
     }
 
-    public void MoveCameraCursorOutButton(bool left)
+    public void MoveCameraCursorOutButton(bool right)
     {
-        moveCamTo = left;
+        moveCamTo = right;
         moveCam = false;
     }
     /// <summary>
-    /// Each click nudges the target by 0.2; the flag name says left but true raises x.
+    /// Each click nudges the target by 0.2, to the right (raising x) or to the left.
     /// </summary>
-    public void MoveCameraClickButton(bool left)
+    public void MoveCameraClickButton(bool right)
     {
-        if (left)
+        if (right)
         {
             moveCamX += 0.2f;
         }

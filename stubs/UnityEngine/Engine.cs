@@ -120,7 +120,6 @@ namespace UnityEngine
         public static void PressMouse() { mouseDown = true; }
 
         public static bool GetKeyDown(KeyCode key) { return keysDown.Contains(key); }
-        public static bool GetMouseButtonDown(int button) { return button == 0 && mouseDown; }
         public static bool anyKeyDown { get { return mouseDown || keysDown.Count > 0; } }
     }
 
